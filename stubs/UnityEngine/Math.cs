@@ -47,6 +47,10 @@ namespace UnityEngine {
 			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		}
 		
+		public static Vector3 operator *(Vector3 a, float d){
+			return new Vector3(a.x * d, a.y * d, a.z * d);
+		}
+		
 		/// <summary>
 		/// Moves toward target as a critically damped spring that takes about smoothTime to arrive,
 		/// over this frame's Time.deltaTime; velocity carries the spring's speed between frames.
@@ -55,12 +59,12 @@ namespace UnityEngine {
 			float omega = 2f / smoothTime;
 			float t = Time.deltaTime;
 			float decay = (float)Math.Exp(-omega * t);
-			// Per axis, with gap c = current - target and speed v: the gap becomes
-			// (c + (v + omega*c)*t)*decay and the speed (v - omega*(v + omega*c)*t)*decay.
+			// With gap c = current - target and speed v: the gap becomes (c + (v + omega*c)*t)*decay
+			// and the speed (v - omega*(v + omega*c)*t)*decay.
 			Vector3 gap = current - target;
-			Vector3 push = new Vector3((velocity.x + omega * gap.x) * t, (velocity.y + omega * gap.y) * t, (velocity.z + omega * gap.z) * t);
-			velocity = new Vector3((velocity.x - omega * push.x) * decay, (velocity.y - omega * push.y) * decay, (velocity.z - omega * push.z) * decay);
-			return new Vector3(target.x + (gap.x + push.x) * decay, target.y + (gap.y + push.y) * decay, target.z + (gap.z + push.z) * decay);
+			Vector3 push = (velocity + gap * omega) * t;
+			velocity = (velocity - push * omega) * decay;
+			return target + (gap + push) * decay;
 		}
 	}
 	
