@@ -154,7 +154,7 @@ public class RagDoll : MonoBehaviour {
 			meat.transform.parent = null;
 			Destroy(this.gameObject);
 		}
-		if(dmg = true){
+		if(dmg == true){
 			i+=1*Time.deltaTime;
 			if(i>1){
 				dmg = false;

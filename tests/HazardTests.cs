@@ -37,11 +37,14 @@ public class HazardTests : Host {
 		Rigidbody2D body = limb.GetComponent<Rigidbody2D>();
 		body.velocity = new Vector2(5, 0);
 		Time.deltaTime = 0.6f;
-		Frames(1, limb);
+		Frames(2, limb);
+		Assert.True(limb.hg.enabled);
 		Hit(limb, "Ground");
 		Assert.Equal(10, PauseMenu.Score);
 		Assert.Equal(25, limb.health);
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Splash").Length);
+		Frames(1, limb);
+		Assert.True(limb.hg.enabled);
 		Frames(1, limb);
 		Assert.False(limb.hg.enabled);
 		Assert.Same(limb.part1, limb.GetComponent<SpriteRenderer>().sprite);
