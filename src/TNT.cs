@@ -19,8 +19,8 @@ public class TNT : MonoBehaviour {
         // Checked on every contact, so a crate set to 0 or less explodes at once.
         if (Health<=0)
         {
-			GameObject temp =(GameObject) Instantiate(boom, transform.position, Quaternion.identity);
-            GameObject temps = (GameObject)Instantiate(boomsound, transform.position, Quaternion.identity);
+			Instantiate(boom, transform.position, Quaternion.identity);
+            Instantiate(boomsound, transform.position, Quaternion.identity);
 			Destroy(gameObject);
         }
 	}
